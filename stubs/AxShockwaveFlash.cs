@@ -1,4 +1,4 @@
-// Stand-in for the Flash Player ActiveX control: requests come a line each on standard input, calls go to standard output.
+// Stand-in for the Flash Player ActiveX control: requests are lines of standard input, calls go to standard output.
 using System;
 using System.ComponentModel;
 using System.Threading;

@@ -36,6 +36,7 @@ namespace Orien.NetUi
             using (var form = new Form { Text = title, Height = 150, AcceptButton = ok, CancelButton = cancel })
             {
                 form.Controls.AddRange(new Control[] { ok, cancel, box, new Label { Text = label, Dock = DockStyle.Top }, new Label { Text = prompt, Dock = DockStyle.Top } });
+                form.ActiveControl = box;
                 var result = form.ShowDialog();
                 value = box.Text;
                 return result;

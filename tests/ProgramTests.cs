@@ -28,7 +28,7 @@ public class ProgramTests : IDisposable
 
     string Ask(params string[] args) => AskFor(args[0], args);
 
-    // Sends a request; gives the data of the first answer named `answer`.
+    // Sends a request; gives the data of the answer named `answer`.
     string AskFor(string answer, params string[] args)
     {
         program.StandardInput.WriteLine("<invoke><arguments>" + string.Concat(args.Select(a => new XElement("string", a))) + "</arguments></invoke>");
@@ -38,7 +38,7 @@ public class ProgramTests : IDisposable
         return null;
     }
 
-    // A server on this machine: it keeps what it receives and answers with reply.
+    // A server on this machine: keeps what it receives, answers with reply.
     void Listen(int port, Func<string, string> reply)
     {
         server = new TcpListener(IPAddress.Loopback, port);
