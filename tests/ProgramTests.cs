@@ -86,12 +86,12 @@ public class ProgramTests : IDisposable
     [Fact]
     public void GetsTheCatalogueAndDownloadsBooks()
     {
-        var length = 16;
+        var length = Books.Length;
         Listen(8080, line => line == "" ? "HTTP/1.0 200 OK\r\nContent-Length: " + length + "\r\n\r\n" + Books : null);
         Assert.Equal(Books, Ask("get_internet_books_data"));
         Assert.Equal("True", AskFor("on_download_finished", "download_file", "b", "start", "books.xml"));
         Assert.Equal(Books, File.ReadAllText(dir + "books.xml"));
-        length = 32;
+        length *= 2;
         Assert.Equal("50", AskFor("on_download_progress", "download_file", "b", "start", "books.xml"));
         Assert.Equal("False", AskFor("on_download_finished", "download_file", "b", "stop"));
         server.Stop();
