@@ -44,8 +44,7 @@ namespace NormeDor
         {
             using (var key = Registry.LocalMachine.OpenSubKey(Uninstall + name))
             {
-                var values = new[] { "DisplayName", "DisplayVersion", "InstallLocation", "UninstallString" };
-                return key == null ? null : new XElement("book", new XAttribute("id", name), values.Select(v => new XAttribute(v, key.GetValue(v, ""))));
+                return key == null ? null : new XElement("book", new XAttribute("id", name), new[] { "DisplayName", "DisplayVersion", "InstallLocation", "UninstallString" }.Select(v => new XAttribute(v, key.GetValue(v, ""))));
             }
         }
 
